@@ -1,0 +1,91 @@
+using UnityEngine;
+using System.Collections;
+
+public class sponges : MonoBehaviour {
+	public GameObject[] bubbles;
+	/// <summary>
+	/// Static bubble counter, shared with showers, which counts it back down.
+	/// </summary>
+	public static int amount=0;
+	public GameObject shower;
+	public static int stop;
+	private float x,y;
+	public float m;
+	private int sou;
+	/// <summary>
+	/// t is a small screen-space offset for new bubbles.
+	/// </summary>
+	private float t= 0.02f,a=-2f;
+
+	void Start () {
+	
+	}
+	void OnMouseUp()
+	{
+		GameObject.Find ("rig").renderer.sortingOrder = 5;	
+		gameObject.renderer.sortingOrder = 20;
+		gameObject.transform.position = GameObject.Find("p1").transform.position;
+	}
+
+	
+	void Update () {
+		x = Input.mousePosition.x;
+		y = Input.mousePosition.y;
+
+	}
+	void OnMouseDown()
+	{
+			GameObject.Find ("rig").renderer.sortingOrder = 25;	
+			gameObject.renderer.sortingOrder = 20;
+		if (stop == 0)
+			{
+				gameObject.animation.Stop ();
+				stop = 1;
+		}
+	}
+	void OnMouseDrag () 
+	{
+		
+		transform.position = Camera.main.ScreenToWorldPoint( new Vector3(x,y,2f));
+	}
+	IEnumerator MyMethod2() {
+		
+		yield return new WaitForSeconds(2);
+		sou = 0;
+	}
+	
+	void OnTriggerEnter2D (Collider2D other)
+		
+	{
+		// sou throttles the sponge sound: it is set on play and cleared 2 seconds later by
+		// MyMethod2.
+		if(sou==0 && other.gameObject.tag == "tyr1")
+		{
+			Debug.Log ("heu");
+			if(SoundButton.musicon)
+			{
+				gameObject.audio.Play();
+			}
+			sou=25;
+			StartCoroutine(MyMethod2());
+		}
+
+		if(other.gameObject.tag =="s")
+		{
+			amount++;
+			// Always the first bubble prefab.
+			int rand = 0;
+			GameObject clone;
+			clone=(GameObject)Instantiate(bubbles[rand],Camera.main.ScreenToWorldPoint( new Vector3(x+t,y+t,2f)),transform.rotation);
+
+			// After 150 bubbles the sponge step ends and the shower appears.
+			if(amount==150)
+			{
+				GameObject.Find ("Particle Systems").renderer.sortingOrder = 30;
+				GameObject.Find ("Particle Systems").particleSystem.Play();
+				shower.SetActive (true);
+				gameObject.SetActive (false);
+			}
+		}
+	}
+}

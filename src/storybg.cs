@@ -1,0 +1,32 @@
+using UnityEngine;
+using System.Collections;
+
+public class storybg : MonoBehaviour {
+
+public GameObject lady;
+	public Sprite doorchange;
+// Use this for initialization
+void Start () {
+	
+}
+	
+void OnMouseDown()
+{
+		if(SoundButton.musicon){
+		audio.Play();}
+	gameObject.GetComponent<SpriteRenderer>().sprite = doorchange;
+	MyMethod();
+	
+}
+	
+// Update is called once per frame
+void Update () {
+		StartCoroutine(MyMethod());
+}
+	
+	IEnumerator MyMethod ()
+	{
+		yield return new WaitForSeconds(2f);
+		Application.LoadLevel("Gp2");
+	}
+}
