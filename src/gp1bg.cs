@@ -11,7 +11,7 @@ public GameObject C5;
 public GameObject C6;
 	void Start ()
 	{
-		getCarValue1=PlayerPrefs.GetInt("c");
+		getCarValue1=PlayerPrefs.GetInt("set");
 		C1.SetActive(false);
 		C2.SetActive(false);
 		C3.SetActive(false);

@@ -16,7 +16,7 @@ public class levelload : MonoBehaviour
 		if(SoundButton.musicon){
 			audio.Play();
 		}
-		if(level == 2 && CarSelectionBackground.tickss ==6){
+		if(level == 2 && CharactersPref.tickss ==6){
 			CharactersPref.tickss =0;
 			Application.LoadLevel(level);
 		}

@@ -15,7 +15,7 @@ void OnMouseDown()
 		if(SoundButton.musicon){
 		audio.Play();}
 	gameObject.GetComponent<SpriteRenderer>().sprite = doorchange;
-	MyMethod();
+	StartCoroutine(MyMethod());
 	
 }
 	
