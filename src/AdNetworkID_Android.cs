@@ -7,7 +7,7 @@ public class AdNetworkID_Android
 	public const string IAP_TEST_PURCHASED = "android.test.purchased";
 	// The store's billing public key is not kept in the source.
 	public const string INAPP_ID = "";
-	public const string EMAIL_SUBJECT = "Spa Salon feedback";
+	public const string EMAIL_SUBJECT = "Feedback";
 	public const string PACKAGE_NAME = "com.example.spasalon";
 	public const string EMAIL_VERSION = "1.0";
 	public const string EMAIL_ID = "feedback@example.com";
