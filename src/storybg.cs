@@ -21,7 +21,6 @@ void OnMouseDown()
 	
 // Update is called once per frame
 void Update () {
-		StartCoroutine(MyMethod());
 }
 	
 	IEnumerator MyMethod ()

@@ -114,6 +114,8 @@ public class SelectionTests : SceneTest
 
 		Engine.Step();
 		Assert.Equal(new[] { false, false, false, true, false, false }, System.Array.ConvertAll(c, g => g.activeSelf));
+		Frames(2.5f);
+		Assert.Null(Application.loadedLevelName);
 		Click(door.gameObject);
 		Assert.Same(door.doorchange, door.GetComponent<SpriteRenderer>().sprite);
 		Click(opener.gameObject);
