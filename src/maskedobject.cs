@@ -40,7 +40,7 @@ public class maskedobject : MonoBehaviour
 		/// <summary>
 		/// Clears the sound cooldown one second after it was set.
 		/// </summary>
-		IEnumerator MyMethod2 ( )
+		IEnumerator ClearSoundCooldown ( )
 		{
 				yield return new WaitForSeconds (1f);
 				sou= 0;
@@ -80,7 +80,7 @@ public class maskedobject : MonoBehaviour
 								GetComponent<AudioSource>().Play ();		
 						}
 						sou = 25;
-						StartCoroutine (MyMethod2 ());
+						StartCoroutine (ClearSoundCooldown ());
 						
 				}
 		

@@ -65,7 +65,7 @@ public class showers : MonoBehaviour {
 	/// Cream finish: after 2 seconds play the sparkle, show the powder and hide the ointment object
 	/// found by name.
 	/// </summary>
-	IEnumerator MyMethod() {
+	IEnumerator FinishCream() {
 		
 		yield return new WaitForSeconds(2);
 		GameObject.Find ("Particle Systems").renderer.sortingOrder = 30;
@@ -79,7 +79,7 @@ public class showers : MonoBehaviour {
 	/// <summary>
 	/// Trimmer finish: after 2 seconds play the sparkle, show the ointment and hide this tool.
 	/// </summary>
-	IEnumerator MyMethod2() {
+	IEnumerator FinishTrimmer() {
 		
 		yield return new WaitForSeconds(2);
 		GameObject.Find ("Particle Systems").renderer.sortingOrder = 30;
@@ -329,7 +329,7 @@ public class showers : MonoBehaviour {
 			// Two hair pieces end the trimming step.
 			if(count==2)
 			{
-				StartCoroutine(MyMethod2());
+				StartCoroutine(FinishTrimmer());
 			}
 			
 		}
@@ -354,7 +354,7 @@ public class showers : MonoBehaviour {
 			// cream animation.
 			if(count==2)
 			{
-				StartCoroutine(MyMethod());
+				StartCoroutine(FinishCream());
 			}
 			
 		}

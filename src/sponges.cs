@@ -48,7 +48,7 @@ public class sponges : MonoBehaviour {
 		
 		transform.position = Camera.main.ScreenToWorldPoint( new Vector3(x,y,2f));
 	}
-	IEnumerator MyMethod2() {
+	IEnumerator ClearSoundCooldown() {
 		
 		yield return new WaitForSeconds(2);
 		sou = 0;
@@ -58,7 +58,7 @@ public class sponges : MonoBehaviour {
 		
 	{
 		// sou throttles the sponge sound: it is set on play and cleared 2 seconds later by
-		// MyMethod2.
+		// ClearSoundCooldown.
 		if(sou==0 && other.gameObject.tag == "tyr1")
 		{
 			Debug.Log ("heu");
@@ -67,7 +67,7 @@ public class sponges : MonoBehaviour {
 				gameObject.audio.Play();
 			}
 			sou=25;
-			StartCoroutine(MyMethod2());
+			StartCoroutine(ClearSoundCooldown());
 		}
 
 		if(other.gameObject.tag =="s")

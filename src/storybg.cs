@@ -15,7 +15,7 @@ void OnMouseDown()
 		if(SoundButton.musicon){
 		audio.Play();}
 	gameObject.GetComponent<SpriteRenderer>().sprite = doorchange;
-	StartCoroutine(MyMethod());
+	StartCoroutine(LoadSalonAfterDelay());
 	
 }
 	
@@ -23,7 +23,7 @@ void OnMouseDown()
 void Update () {
 }
 	
-	IEnumerator MyMethod ()
+	IEnumerator LoadSalonAfterDelay ()
 	{
 		yield return new WaitForSeconds(2f);
 		Application.LoadLevel("Gp2");
