@@ -11,7 +11,7 @@ public class soaped : MonoBehaviour
 
 		
 
-		GameObject pef ;
+		GameObject depthMask ;
 		
 		GameObject maskObject ;
 		tk2dClippedSprite _smask ;
@@ -23,10 +23,10 @@ public class soaped : MonoBehaviour
 
 		public void destroyChilds ()
 		{
-				int Ce = GameObject.Find ("MaskObject").transform.childCount ;
-				print ("MASK COUNTER IS " + Ce) ;
-				if (Ce != 0) {
-						for (int i = 0; i < Ce; i++) {
+				int childCount = GameObject.Find ("MaskObject").transform.childCount ;
+				print ("MASK COUNTER IS " + childCount) ;
+				if (childCount != 0) {
+						for (int i = 0; i < childCount; i++) {
 		
 								GameObject.Destroy (GameObject.Find ("MaskObject").transform.GetChild (i).gameObject);
 						}
@@ -47,7 +47,7 @@ public class soaped : MonoBehaviour
 				maskObject = GameObject.Find ("arm2");	
 				_smask = maskObject.GetComponent<tk2dClippedSprite> ();
 		
-				pef = GameObject.Find ("DepthMask");
+				depthMask = GameObject.Find ("DepthMask");
 				offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 				Screen.showCursor = false;
                 if (ActionDownEvent != null)
@@ -71,7 +71,7 @@ public class soaped : MonoBehaviour
 						if (curPos.x < _smask.GetBounds ().max.x) {
 								if (curPos.y > _smask.GetBounds ().min.y) {
 										if (curPos.y < _smask.GetBounds ().max.y) {
-												GameObject go = Instantiate (pef, new Vector3 (curPos.x, curPos.y, 0.0f), Quaternion.identity) as GameObject;
+												GameObject go = Instantiate (depthMask, new Vector3 (curPos.x, curPos.y, 0.0f), Quaternion.identity) as GameObject;
 
                                                     // Soap marks go under MaskObject, which
                                                     // destroyChilds clears.

@@ -4,7 +4,7 @@ using System.Collections;
 [RequireComponent(typeof(BoxCollider))]
 public class maskedobject : MonoBehaviour
 {
-	private int sou ;
+	private int soundCooldown ;
 		
 		public static int darkblue = 0 ;
 
@@ -13,7 +13,7 @@ public class maskedobject : MonoBehaviour
 		Vector3 offset;
 	
 		
-		GameObject pef ;
+		GameObject depthMask ;
 		
 		GameObject maskObject ;
 		tk2dClippedSprite _smask ;
@@ -25,10 +25,10 @@ public class maskedobject : MonoBehaviour
 		
 		public void destroyChilds ()
 		{
-				int Ce = GameObject.Find ("MaskObject").transform.childCount ;
-				print ("MASK COUNTER IS " + Ce) ;
-				if (Ce != 0) {
-						for (int i = 0; i < Ce; i++) {
+				int childCount = GameObject.Find ("MaskObject").transform.childCount ;
+				print ("MASK COUNTER IS " + childCount) ;
+				if (childCount != 0) {
+						for (int i = 0; i < childCount; i++) {
 		
 								GameObject.Destroy (GameObject.Find ("MaskObject").transform.GetChild (i).gameObject);
 						}
@@ -43,7 +43,7 @@ public class maskedobject : MonoBehaviour
 		IEnumerator ClearSoundCooldown ( )
 		{
 				yield return new WaitForSeconds (1f);
-				sou= 0;
+				soundCooldown= 0;
 		}
 		
 		
@@ -58,7 +58,7 @@ public class maskedobject : MonoBehaviour
 				maskObject = GameObject.Find ("arm2");	
 				_smask = maskObject.GetComponent<tk2dClippedSprite> ();
 		
-				pef = GameObject.Find ("DepthMask");
+				depthMask = GameObject.Find ("DepthMask");
 				// Keeps the grab offset so the tool does not jump its pivot onto the pointer.
 				offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 				Screen.showCursor = false;
@@ -73,13 +73,13 @@ public class maskedobject : MonoBehaviour
 		
 		void OnMouseDrag ()
 		{
-				// sou is a cooldown that stays nonzero until the coroutine clears it, so the drag
+				// The cooldown stays nonzero until the coroutine clears it, so the drag
 				// sound plays at most once per second.
-				if (sou == 0) {
+				if (soundCooldown == 0) {
 						if (SoundButton.musicon) {
 								GetComponent<AudioSource>().Play ();		
 						}
-						sou = 25;
+						soundCooldown = 25;
 						StartCoroutine (ClearSoundCooldown ());
 						
 				}
@@ -98,7 +98,7 @@ public class maskedobject : MonoBehaviour
 						if (curPos.x < _smask.GetBounds ().max.x) {
 								if (curPos.y > _smask.GetBounds ().min.y) {
 										if (curPos.y < _smask.GetBounds ().max.y) {
-												GameObject go = Instantiate (pef, new Vector3 (curPos.x, curPos.y, 0.0f), Quaternion.identity) as GameObject;
+												GameObject go = Instantiate (depthMask, new Vector3 (curPos.x, curPos.y, 0.0f), Quaternion.identity) as GameObject;
 
 														// Marks go under abs rather than MaskObject, so
 														// destroyChilds does not remove them.

@@ -11,11 +11,8 @@ public class sponges : MonoBehaviour {
 	public static int stop;
 	private float x,y;
 	public float m;
-	private int sou;
-	/// <summary>
-	/// t is a small screen-space offset for new bubbles.
-	/// </summary>
-	private float t= 0.02f,a=-2f;
+	private int soundCooldown;
+	private float bubbleOffset= 0.02f,a=-2f;
 
 	void Start () {
 	
@@ -51,22 +48,21 @@ public class sponges : MonoBehaviour {
 	IEnumerator ClearSoundCooldown() {
 		
 		yield return new WaitForSeconds(2);
-		sou = 0;
+		soundCooldown = 0;
 	}
 	
 	void OnTriggerEnter2D (Collider2D other)
 		
 	{
-		// sou throttles the sponge sound: it is set on play and cleared 2 seconds later by
-		// ClearSoundCooldown.
-		if(sou==0 && other.gameObject.tag == "tyr1")
+		// The sponge sound plays at most once every 2 seconds.
+		if(soundCooldown==0 && other.gameObject.tag == "tyr1")
 		{
 			Debug.Log ("heu");
 			if(SoundButton.musicon)
 			{
 				gameObject.audio.Play();
 			}
-			sou=25;
+			soundCooldown=25;
 			StartCoroutine(ClearSoundCooldown());
 		}
 
@@ -76,7 +72,7 @@ public class sponges : MonoBehaviour {
 			// Always the first bubble prefab.
 			int rand = 0;
 			GameObject clone;
-			clone=(GameObject)Instantiate(bubbles[rand],Camera.main.ScreenToWorldPoint( new Vector3(x+t,y+t,2f)),transform.rotation);
+			clone=(GameObject)Instantiate(bubbles[rand],Camera.main.ScreenToWorldPoint( new Vector3(x+bubbleOffset,y+bubbleOffset,2f)),transform.rotation);
 
 			// After 150 bubbles the sponge step ends and the shower appears.
 			if(amount==150)
