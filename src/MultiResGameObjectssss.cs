@@ -11,9 +11,7 @@ public class MultiResGameObjectssss : MonoBehaviour
 		float xScreen = Screen.width;
 		float yScreen = Screen.height;		
 		float xscale = transform.localScale.x;
-		float yscale = transform.localScale.y;		
 		float scaledX = xscale * 123 / 184 * xScreen/yScreen;
-		float scaledY = yscale * 184 / 123 * xScreen/yScreen;
 		if(MultiresScale)
 		{
 			transform.localScale = new Vector3(scaledX,transform.localScale.y,transform.localScale.z);

@@ -69,10 +69,7 @@ public class sponges : MonoBehaviour {
 		if(other.gameObject.tag =="s")
 		{
 			amount++;
-			// Always the first bubble prefab.
-			int rand = 0;
-			GameObject clone;
-			clone=(GameObject)Instantiate(bubbles[rand],Camera.main.ScreenToWorldPoint( new Vector3(x+bubbleOffset,y+bubbleOffset,2f)),transform.rotation);
+			Instantiate(bubbles[0],Camera.main.ScreenToWorldPoint( new Vector3(x+bubbleOffset,y+bubbleOffset,2f)),transform.rotation);
 
 			// After 150 bubbles the sponge step ends and the shower appears.
 			if(amount==150)
